@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public virtual string name { get; set; }
+        public string name { get; set; }
 
         /// <summary>Clones the object with copies of its components into the scene.</summary>
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
@@ -80,8 +80,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
-        public override string name { get { return gameObject.name; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
     }
 
