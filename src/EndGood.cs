@@ -31,7 +31,7 @@ public class EndGood : MonoBehaviour
         Cursor.animator.SetBool("click", false);
     }
 
-    void start()
+    void Start()
     {
         Cursor.animator.SetBool("click", false);
     }

@@ -62,6 +62,9 @@ public class MainTests : Play
         Player.Scores = 101;
         Game.Do("wait 1");
         Assert.True(Active("EndGood") && Get<AudioSource>("Hundred").isPlaying);
+        // EndGood's Start, on the panel's first frame, clears the click that a hover set before it.
+        Game.Do("send EndGood OnMouseOver");
+        Assert.Equal("False", Parameter("Cursor", "click"));
         Game.Find("EndPanel").SetActive(false);
         Game.Do("wait 30");
         Assert.False(Active("EndGood"));
